@@ -21,7 +21,7 @@ namespace ElementalWasps.Patches
             {
                 // Taking element 0 assumes the mixer has at least one group matching "SFX". If it
                 // has none, indexing throws.
-                AudioMixerGroup master = __instance.m_masterMixer.FindMatchingGroups("SFX")[0];
+                AudioMixerGroup sfxGroup = __instance.m_masterMixer.FindMatchingGroups("SFX")[0];
                 // The bundle name is hard-coded here rather than passed in, so it has to match the
                 // name used at registration.
                 var index = ItemManager.PrefabManager.RegisterAssetBundle("ew_bundle", "assets");
@@ -32,7 +32,7 @@ namespace ElementalWasps.Patches
                     // Passing true includes inactive children, so sources on disabled parts are
                     // routed to the SFX group too.
                     foreach (AudioSource audioSource in prefab.GetComponentsInChildren<AudioSource>(true))
-                        audioSource.outputAudioMixerGroup = master;
+                        audioSource.outputAudioMixerGroup = sfxGroup;
                 }
             }
         }
