@@ -24,8 +24,7 @@ namespace ElementalWasps.Patches
                 AudioMixerGroup sfxGroup = __instance.m_masterMixer.FindMatchingGroups("SFX")[0];
                 // The bundle name is hard-coded here rather than passed in, so it has to match the
                 // name used at registration.
-                var index = ItemManager.PrefabManager.RegisterAssetBundle("ew_bundle", "assets");
-                GameObject[] prefabs = index.LoadAllAssets<GameObject>();
+                GameObject[] prefabs = ItemManager.PrefabManager.RegisterAssetBundle("ew_bundle", "assets").LoadAllAssets<GameObject>();
 
                 foreach (GameObject prefab in prefabs)
                 {
